@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GUILabelTarget : MonoBehaviour {
+    // Use this for initialization
+    void Start() {
+        StateManager.ActiveStateManager.SetTargetName(StateManager.ActiveStateManager.TargetName);
+    }
+
+
+
+}
