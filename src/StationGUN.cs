@@ -38,6 +38,7 @@ public class StationGUN : EnBase
 	    {
 		    Acquired=false;
 		    enabled=false;
+		    yield break;
 	    }
 	    firing=true;
 

@@ -44,6 +44,7 @@ public class StationSAM : EnBase
 	    {
 		    Acquired=false;
 		    enabled=false;
+		    yield break;
 	    }
 	    firing=true;
 

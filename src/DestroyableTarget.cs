@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DestroyableTarget : MonoBehaviour
+{
+	public void DestroyTarget()
+	{
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InputKeys
+{
+	public static KeyCode KeyBrake = KeyCode.B;
+}

@@ -1,0 +1,7 @@
+public class LevelStep_LandingCarrier : LevelStep
+{
+	public override bool IsCompleted()
+	{
+		return Aircraft.Stato == eAereoState.INPONTE && Aircraft.Velocita < 0.1f;
+	}
+}

@@ -1,0 +1,3 @@
+public class LevelStep_LandingWater : LevelStep_LandingAirbase
+{
+}

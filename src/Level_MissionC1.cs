@@ -1,0 +1,3 @@
+public class Level_MissionC1 : Level_Replay
+{
+}

@@ -1,0 +1,8 @@
+public enum eAereoState
+{
+	INVOLO,
+	ATERRA,
+	INPONTE,
+	ESPLOSO,
+	COLLISIONETERRA
+}

@@ -1,0 +1,6 @@
+public enum eAnControlAlign
+{
+	LEFT,
+	CENTER,
+	RIGHT
+}

@@ -1,0 +1,5 @@
+public enum eAnControlScaleType
+{
+	SCALEBYWIDTH,
+	SCALEBYHEIGHT
+}

@@ -1,0 +1,6 @@
+public enum eAnControlVAlign
+{
+	TOP,
+	CENTER,
+	BOTTOM
+}
