@@ -1,6 +1,8 @@
 using UnityEngine;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class LevelTests
 {
 	[Fact]

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 public static class Scene
 {
 	public static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
