@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class InputManager : MonoBehaviour
@@ -40,7 +41,7 @@ public class InputManager : MonoBehaviour
 		LevelStep_SelectTargets step = Level.ActiveLevel.CurrentStep as LevelStep_SelectTargets;
 		if (step == null)
 			return;
-		var targets = step.Targets.FindAll(t => !step.Selected.Contains(t));
+		List<GameObject> targets = step.Targets.FindAll(t => !step.Selected.Contains(t));
 		if (targets.Count == 0)
 			return;
 		Level.ActiveLevel.RadarCurrentWaypoint = targets[(targets.IndexOf(Level.ActiveLevel.RadarCurrentWaypoint) + 1) % targets.Count];
