@@ -30,10 +30,7 @@ public class InputManager : MonoBehaviour
 		AnMenuController.ActiveMenuController.LoadMenu("pause");
 		MenuMessage message = AnMenuController.ActiveMenuController.GetComponentInChildren<MenuMessage>();
 		message.enabled = true;
-		if (string.IsNullOrEmpty(Level.ActiveLevel.BriefingText))
-			message.DisplayMessage(Level.ActiveLevel.CurrentStep.MessageBriefing, 0);
-		else
-			message.DisplayMessage(Level.ActiveLevel.BriefingText, 0);
+		message.DisplayMessage(string.IsNullOrEmpty(Level.ActiveLevel.BriefingText) ? Level.ActiveLevel.CurrentStep.MessageBriefing : Level.ActiveLevel.BriefingText, 0);
 	}
 
 	public void NextRadarTarget()

@@ -7,15 +7,17 @@ public class Level_Replay : Level
 	void FixedUpdate()
 	{
 		Recording = Master.GameState == eGameState.PLAYING;
-		foreach (ReplayObject replayObject in FindObjectsOfType<ReplayObject>())
+		if (Recording && !Master.Paused)
 		{
-			if (Recording && !Master.Paused)
+			foreach (ReplayObject replayObject in FindObjectsOfType<ReplayObject>())
 				replayObject.Record();
-			else if (!Recording && replayFrame >= 0)
-				replayObject.ShowFrame(replayFrame);
 		}
-		if (!Recording && replayFrame >= 0)
+		else if (!Recording && replayFrame >= 0)
+		{
+			foreach (ReplayObject replayObject in FindObjectsOfType<ReplayObject>())
+				replayObject.ShowFrame(replayFrame);
 			replayFrame++;
+		}
 	}
 
 	public virtual void InitReplay()

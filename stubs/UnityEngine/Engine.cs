@@ -31,31 +31,32 @@ namespace UnityEngine
 		public static void Step(float seconds)
 		{
 			Time.Advance(seconds);
-			foreach (string message in new[] { "FixedUpdate", "Update", null, "OnGUI" })
-			{
-				foreach (MonoBehaviour b in Scene().SelectMany(g => g.components).OfType<MonoBehaviour>())
-				{
-					if (message == null)
-					{
-						foreach (Routine r in b.routines.ToArray())
-							if (b.gameObject.activeInHierarchy && Time.time >= r.resumeAt && !r.Next())
-								b.routines.Remove(r);
-						continue;
-					}
-					if (!b.enabled || !b.gameObject.activeInHierarchy)
-						continue;
-					if (!b.started)
-					{
-						b.started = true;
-						Call(b, "Start");
-					}
-					if (b.enabled && b.gameObject.activeInHierarchy)
-						Call(b, message);
-				}
-			}
-			foreach (Player p in Scene().SelectMany(g => g.components).OfType<Player>())
+			Broadcast("FixedUpdate");
+			Broadcast("Update");
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
+				foreach (Routine r in b.routines.ToArray())
+					if (b.gameObject.activeInHierarchy && Time.time >= r.resumeAt && !r.Next())
+						b.routines.Remove(r);
+			Broadcast("OnGUI");
+			foreach (Player p in Object.FindObjectsOfType<Player>())
 				p.Advance(Time.deltaTime);
 			Input.EndFrame();
+		}
+
+		static void Broadcast(string message)
+		{
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
+			{
+				if (!b.enabled || !b.gameObject.activeInHierarchy)
+					continue;
+				if (!b.started)
+				{
+					b.started = true;
+					Call(b, "Start");
+				}
+				if (b.enabled && b.gameObject.activeInHierarchy)
+					Call(b, message);
+			}
 		}
 
 		internal static void Call(Component c, string name, object arg = null)
