@@ -16,8 +16,12 @@ public class Aircraft : MonoBehaviour
 
 	void FixedUpdate()
 	{
+		if (Master.Paused)
+			return;
 		if (Stato == eAereoState.ATERRA || Stato == eAereoState.INPONTE)
 			Velocita = Mathf.Max(0, Velocita - (arrestDeceleration + BrakeDeceleration * InputManager.ActiveInputManager.Airbrake) * Time.deltaTime);
+		else
+			arrestDeceleration = 0;
 	}
 
 	public void AgganciatoCavo(int cavo)

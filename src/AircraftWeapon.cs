@@ -26,7 +26,7 @@ public class AircraftWeapon : MonoBehaviour
 		timeLeft -= Time.deltaTime;
 		if (timeLeft > 0)
 			return;
-		timeLeft = Interval;
+		timeLeft += Interval;
 		GameObject bullet = (GameObject)Instantiate(Resources.Load("Weapons/" + WeaponResourceName), transform.position, transform.rotation);
 		bullet.GetComponentInChildren<Bullet>().Launch();
 	}

@@ -14,7 +14,7 @@ public class Bullet : MonoBehaviour
 
 	void Update()
 	{
-		if (!launched)
+		if (!launched || Master.Paused)
 			return;
 		transform.Translate(new Vector3(0, 0, Speed * Time.deltaTime), Space.Self);
 		LifeTime -= Time.deltaTime;

@@ -21,7 +21,7 @@ public class GUIControlButton : MonoBehaviour
 					Press();
 				}
 				else if (pressed && touch.fingerId == fingerId && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled))
-					Release(rect.Contains(touch.position));
+					Release(touch.phase == TouchPhase.Ended && rect.Contains(touch.position));
 			}
 		}
 		else if (!pressed && Input.GetMouseButtonDown(0) && rect.Contains(Input.mousePosition))

@@ -15,7 +15,7 @@ public class InputManager : MonoBehaviour
 
 	void Update()
 	{
-		if (Input.GetKeyDown(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape) && Level.ActiveLevel != null)
 			SetPaused();
 	}
 
@@ -30,7 +30,9 @@ public class InputManager : MonoBehaviour
 		AnMenuController.ActiveMenuController.LoadMenu("pause");
 		MenuMessage message = AnMenuController.ActiveMenuController.GetComponentInChildren<MenuMessage>();
 		message.enabled = true;
-		message.DisplayMessage(string.IsNullOrEmpty(Level.ActiveLevel.BriefingText) ? Level.ActiveLevel.CurrentStep.MessageBriefing : Level.ActiveLevel.BriefingText, 0);
+		LevelStep step = Level.ActiveLevel.CurrentStep;
+		string text = string.IsNullOrEmpty(Level.ActiveLevel.BriefingText) ? step.MessageBriefing : Level.ActiveLevel.BriefingText;
+		message.DisplayMessage(string.IsNullOrEmpty(text) ? step.Message ?? string.Empty : text, 0);
 	}
 
 	public void NextRadarTarget()

@@ -12,7 +12,7 @@ public class Level_Replay : Level
 			foreach (ReplayObject replayObject in FindObjectsOfType<ReplayObject>())
 				replayObject.Record();
 		}
-		else if (!Recording && replayFrame >= 0)
+		else if (!Recording && replayFrame >= 0 && !Master.Paused)
 		{
 			foreach (ReplayObject replayObject in FindObjectsOfType<ReplayObject>())
 				replayObject.ShowFrame(replayFrame);
@@ -22,7 +22,7 @@ public class Level_Replay : Level
 
 	public virtual void InitReplay()
 	{
-		replayFrame = 0;
+		replayFrame = 1;
 		foreach (ReplayObject replayObject in FindObjectsOfType<ReplayObject>())
 			replayObject.ShowFrame(0);
 	}

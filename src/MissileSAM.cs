@@ -3,6 +3,7 @@ using UnityEngine;
 public class MissileSAM : MonoBehaviour
 {
 	public float HitDistance = 5;
+	public float LifeTime = 20;
 
 	GameObject target;
 	float speed;
@@ -20,10 +21,13 @@ public class MissileSAM : MonoBehaviour
 			return;
 		transform.rotation = Quaternion.LookRotation(target.transform.position - transform.position);
 		transform.Translate(new Vector3(0, 0, speed * Time.deltaTime), Space.Self);
+		LifeTime -= Time.deltaTime;
 		if (Vector3.Distance(transform.position, target.transform.position) < HitDistance)
 		{
 			Level.ActiveLevel.ActiveAircraft.Collisione(name);
 			Destroy(gameObject);
 		}
+		else if (LifeTime <= 0)
+			Destroy(gameObject);
 	}
 }

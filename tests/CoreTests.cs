@@ -39,6 +39,12 @@ public class CoreTests
 		Assert.Equal(0.52f, panel.transform.localPosition.y, 2);
 		Scene.Step(100);
 		Assert.InRange(panel.transform.localPosition.y, 0.525f, 0.531f);
+		Master.InputKeyboard = false;
+		Input.SetTouches(new Touch { position = new Vector2(0, 288) });
+		Scene.Step();
+		Input.SetTouches(new Touch { position = new Vector2(0, 48), phase = TouchPhase.Moved });
+		Scene.Step();
+		Assert.Equal(0.03f, panel.transform.localPosition.y, 2);
 	}
 
 	[Fact]

@@ -78,18 +78,25 @@ public class HudTests
 		go.SetActive(true);
 		Input.mousePosition = new Vector3(400, 240, 0);
 		Input.SetMouseButton(0, true);
-		Scene.Step(10);
+		for (int i = 0; i < 80; i++)
+			Engine.Step(0.025f);
 		Input.SetMouseButton(0, false);
 		Scene.Step(10);
-		Assert.Equal(2, Object.FindObjectsOfType<Bullet>().Length);
+		Assert.Equal(20, Object.FindObjectsOfType<Bullet>().Length);
 		Scene.Press(KeyCode.Space);
-		Assert.Equal(3, Object.FindObjectsOfType<Bullet>().Length);
+		Assert.Equal(21, Object.FindObjectsOfType<Bullet>().Length);
 		Scene.Make("Tank").AddComponent<Collider>().gameObject.AddComponent<DestroyableTarget>();
 		Scene.Contact("Bullet(Clone)", "Tank");
 		Assert.Null(GameObject.Find("Tank"));
+		Bullet bullet = Object.FindObjectOfType<Bullet>();
+		Vector3 position = bullet.transform.position;
+		Master.Paused = true;
+		Scene.Step();
+		Assert.Equal(position, bullet.transform.position);
+		Master.Paused = false;
 		Scene.Fly(0, 0, 0, eAereoState.ATERRA, 0);
 		Scene.Press(KeyCode.Space);
-		Assert.Equal(2, Object.FindObjectsOfType<Bullet>().Length);
+		Assert.Equal(20, Object.FindObjectsOfType<Bullet>().Length);
 	}
 
 	[Fact]
@@ -105,7 +112,15 @@ public class HudTests
 		Scene.Click(400, 240);
 		Assert.Equal(new Vector3(0, 500, 0), Scene.Aircraft.transform.position);
 		Scene.Step(5);
-		Scene.Press(KeyCode.B);
+		Master.InputKeyboard = false;
+		Input.SetTouches(new Touch { position = new Vector2(400, 240) });
+		Scene.Step();
+		Input.SetTouches(new Touch { position = new Vector2(400, 240), phase = TouchPhase.Canceled });
+		Scene.Step();
+		Assert.Equal(new Vector3(0, 500, 3000), Scene.Aircraft.transform.position);
+		Master.InputKeyboard = true;
+		Input.SetKey(KeyCode.B, true);
+		Scene.Step();
 		Assert.Equal(new Vector3(0, 500, 0), Scene.Aircraft.transform.position);
 	}
 

@@ -101,10 +101,13 @@ public class LevelTests
 	[Fact]
 	public void Pause()
 	{
-		Scene.Level<Level_Fight>();
+		Scene.Empty();
+		Scene.Press(KeyCode.Escape);
+		Assert.False(Master.Paused);
+		Scene.Level<Level_CarrierLanding>();
 		Scene.Press(KeyCode.Escape);
 		Assert.True(Master.Paused);
-		Assert.Equal("Free flight: fly wherever you like.", Scene.Text("pause"));
+		Assert.Equal("Fly to the carrier.", Scene.Text("pause"));
 		Scene.Press(KeyCode.Escape);
 		Assert.False(Master.Paused);
 		Assert.Null(GameObject.Find("pause"));
@@ -122,7 +125,9 @@ public class LevelTests
 		InputManager.ActiveInputManager.Select();
 		Assert.Equal(0, e767.transform.position.z, 1);
 		Scene.Step(10);
-		Assert.Equal(27, e767.transform.position.z, 1);
+		Master.Paused = true;
+		Scene.Step(2);
+		Assert.Equal(30, e767.transform.position.z, 1);
 		Assert.Equal(new Vector3(0, 500, 0), Scene.Aircraft.transform.position);
 	}
 

@@ -44,6 +44,10 @@ public class WorldTests
 		Assert.Equal(30, Scene.Aircraft.Velocita, 0);
 		Scene.Step(51);
 		Assert.Equal(0, Scene.Aircraft.Velocita);
+		Scene.Fly(0, 100, 10000, eAereoState.INVOLO, 60);
+		Scene.Fly(0, 20, 10000, eAereoState.INPONTE, 60);
+		Scene.Step(50);
+		Assert.Equal(60, Scene.Aircraft.Velocita);
 	}
 
 	[Fact]
@@ -56,6 +60,9 @@ public class WorldTests
 		Assert.Equal(60, Scene.Aircraft.Velocita);
 		Scene.Fly(0, 0, 0, eAereoState.ATERRA, 60);
 		Scene.Step(49);
+		Assert.Equal(50, Scene.Aircraft.Velocita, 1);
+		Master.Paused = true;
+		Scene.Step(50);
 		Assert.Equal(50, Scene.Aircraft.Velocita, 1);
 	}
 
@@ -146,19 +153,33 @@ public class WorldTests
 		Assert.Equal(75, Scene.Aircraft.Health);
 	}
 
-	[Fact]
-	public void StationSAM()
+	static StationSAM Site(float z)
 	{
 		Scene.Level<Level_Fight>();
 		Scene.Asset("Weapons/SAM").AddComponent<MissileSAM>();
-		StationSAM sam = Scene.Make("Site", null, 0, 500, 300).AddComponent<StationSAM>();
+		Scene.Make("Radar").AddComponent<GUIRadar>();
+		StationSAM sam = Scene.Make("Site", null, 0, 500, z).AddComponent<StationSAM>();
 		sam.WeaponResourceName = "SAM";
 		sam.FirstDelay = 0.5f;
 		Scene.Step();
 		Scene.Contact("Site", "FuseCollider");
+		return sam;
+	}
+
+	[Fact]
+	public void StationSAM()
+	{
+		Site(300);
 		Scene.Step(150);
 		Assert.Single(GameObject.FindGameObjectsWithTag("EnemyMissile"));
 		Scene.Step(200);
 		Assert.Equal(eAereoState.ESPLOSO, Scene.Aircraft.Stato);
+		Site(-2500).Ammo = 1;
+		Scene.Step(150);
+		AudioSource alarm = Scene.Aircraft.goAudioMissileAlarm.GetComponent<AudioSource>();
+		Assert.True(alarm.isPlaying);
+		Scene.Step(1000);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("EnemyMissile"));
+		Assert.False(alarm.isPlaying);
 	}
 }

@@ -57,7 +57,12 @@ namespace UnityEngine
 
 		public static Touch GetTouch(int index) { return touches[index]; }
 
-		public static void SetTouches(params Touch[] current) { touches = current; }
+		public static void SetTouches(params Touch[] current)
+		{
+			touches = current;
+			if (current.Length > 0)
+				mousePosition = new Vector3(current[0].position.x, current[0].position.y, 0);
+		}
 
 		public static void SetKey(string name, bool pressed)
 		{
