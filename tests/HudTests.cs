@@ -78,8 +78,7 @@ public class HudTests
 		go.SetActive(true);
 		Input.mousePosition = new Vector3(400, 240, 0);
 		Input.SetMouseButton(0, true);
-		for (int i = 0; i < 80; i++)
-			Engine.Step(0.025f);
+		Scene.Step(80, 0.025f);
 		Input.SetMouseButton(0, false);
 		Scene.Step(10);
 		Assert.Equal(20, Object.FindObjectsOfType<Bullet>().Length);

@@ -100,10 +100,10 @@ public static class Scene
 		get { return global::Level.ActiveLevel.ActiveAircraft; }
 	}
 
-	public static void Step(int frames = 1)
+	public static void Step(int frames = 1, float seconds = 0.02f)
 	{
 		for (int i = 0; i < frames; i++)
-			Engine.Step(0.02f);
+			Engine.Step(seconds);
 	}
 
 	public static void Fly(float x, float y, float z, eAereoState state, float speed)
