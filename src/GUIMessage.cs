@@ -89,7 +89,7 @@ public class GUIMessage : MonoBehaviour
 			{
 				if (timeElapsed < duration)
 				{
-					if (duration < 2000)
+					if (duration < 2000 && Bar != null)
 					{
 						Bar.transform.localScale = new Vector3(0.5f*(1-(timeElapsed-delay)/(duration-delay)), Bar.transform.localScale.y, Bar.transform.localScale.z);
 					}
@@ -211,7 +211,7 @@ public class GUIMessage : MonoBehaviour
 
 			float w = borders.width / Screen.width;
 
-			if ((borders.width / Screen.width) > (Box.lossyScale.x-0.05f))
+			if (Box != null && line.Length > addWord.Length && (borders.width / Screen.width) > (Box.lossyScale.x-0.05f))
 			{
 				line = line.Substring(0, line.Length - (addWord.Length + 1));
 				

@@ -157,7 +157,7 @@ public class GUIMessageIntro : MonoBehaviour
 
 			float w = borders.width / Screen.width;
 			
-			if ((borders.width / Screen.width) > 0.85f)
+			if (line.Length > addWord.Length && (borders.width / Screen.width) > 0.85f)
 			{
 				line = line.Substring(0, line.Length - (addWord.Length + 1));
 				

@@ -67,10 +67,7 @@ public class GUIMessagebox : MonoBehaviour
 		{
 			string[] lines = MessageText.Substring(0, charsToShow).Split('.');
 			
-			foreach(string line in lines)
-			{
-				GetComponent<GUIText>().text = line + ".";
-			}
+			GetComponent<GUIText>().text = string.Join(".\n", lines);
 		}
 	}
 }

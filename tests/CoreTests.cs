@@ -64,6 +64,8 @@ public class CoreTests
 		Scene.Empty();
 		Master.Paused = true;
 		AnMenuController.ActiveMenuController.LoadMenu("intro");
+		AnMenuController.ActiveMenuController.GetComponentInChildren<GUIMessageIntro>().DisplayMessage(new string('W', 70) + " now", 3);
+		Assert.Equal(new string('W', 70) + "\nnow", Scene.Text("Text", 100));
 		AnMenuController.ActiveMenuController.GetComponentInChildren<IntroMessage>().DisplayMessage(new[] { "Take off.", "Fly north." }, 2);
 		Assert.Equal("Take off.", Scene.Text("Text", 40));
 		Assert.Equal("Take off.\nFly north.", Scene.Text("Text", 40));

@@ -261,6 +261,13 @@ public class HudTests
 		Assert.Equal("Bandits at twelve o'clock, climb to angels ten and engage\nthem now.", Scene.Text("GUIMessage", 100));
 		Scene.Step(50);
 		Assert.False(message.GetComponent<GUIText>().enabled);
+		message.Bar = null;
+		message.enabled = true;
+		message.DisplayMessage(new string('W', 70) + " now", 3);
+		Assert.Equal(new string('W', 70) + "\nnow", Scene.Text("GUIMessage", 100));
+		message.Box = null;
+		message.DisplayMessage("Bandits at twelve o'clock, climb to angels ten and engage them now.", 3);
+		Assert.Equal("Bandits at twelve o'clock, climb to angels ten and engage them now.", Scene.Text("GUIMessage", 100));
 	}
 
 	[Fact]
@@ -274,9 +281,9 @@ public class HudTests
 		box.Duration = 1;
 		box.Delay = 0.2f;
 		go.SetActive(true);
-		Assert.Equal("Hello t.", Scene.Text("Box", 20));
+		Assert.Equal("Hello t", Scene.Text("Box", 20));
 		Assert.True(go.GetComponent<AudioSource>().isPlaying);
-		Assert.Equal(" Take care.", Scene.Text("Box", 30));
+		Assert.Equal("Hello there.\n Take care", Scene.Text("Box", 30));
 		Scene.Step(10);
 		Assert.False(go.GetComponent<GUIText>().enabled);
 	}

@@ -108,6 +108,8 @@ public class LevelTests
 		Scene.Press(KeyCode.Escape);
 		Assert.True(Master.Paused);
 		Assert.Equal("Fly to the carrier.", Scene.Text("pause"));
+		GameObject.Find("pause").GetComponent<MenuMessage>().DisplayMessage(new string('W', 70) + " now", 0);
+		Assert.Equal(new string('W', 70) + "\nnow", Scene.Text("pause"));
 		Scene.Press(KeyCode.Escape);
 		Assert.False(Master.Paused);
 		Assert.Null(GameObject.Find("pause"));
