@@ -4,7 +4,7 @@ public class GUIFire : GUIControlButton
 {
     void FireDown()
     {
-        if (Level.ActiveLevel.ActiveAircraftWeapon != null && (int)Level.ActiveLevel.ActiveAircraft.Stato == 0)
+        if (Level.ActiveLevel.ActiveAircraftWeapon != null && Level.ActiveLevel.ActiveAircraft.Stato == eAereoState.INVOLO)
         {
             Level.ActiveLevel.ActiveAircraftWeapon.FireStart();
         }
