@@ -209,8 +209,6 @@ public class GUIMessage : MonoBehaviour
 			
 			Rect borders = GetComponent<GUIText>().GetScreenRect();
 
-			float w = borders.width / Screen.width;
-
 			if (Box != null && line.Length > addWord.Length && (borders.width / Screen.width) > (Box.lossyScale.x-0.05f))
 			{
 				line = line.Substring(0, line.Length - (addWord.Length + 1));

@@ -155,8 +155,6 @@ public class GUIMessageIntro : MonoBehaviour
 			
 			Rect borders = GetComponent<GUIText>().GetScreenRect();
 
-			float w = borders.width / Screen.width;
-			
 			if (line.Length > addWord.Length && (borders.width / Screen.width) > 0.85f)
 			{
 				line = line.Substring(0, line.Length - (addWord.Length + 1));
