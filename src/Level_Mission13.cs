@@ -47,10 +47,7 @@ public class Level_Mission13 : Level_MissionC1
 		AnMenuController.ActiveMenuController.LoadMenu("intro");
 		InputManager.ActiveInputManager.LoadClientMenu("intro");
 		AnMenuController.ActiveMenuController.GetComponentInChildren<IntroMessage>().enabled = true;
-		AnMenuController.ActiveMenuController.GetComponentInChildren<IntroMessage>().DisplayMessage(Localization.GetLocalizedString("msg_mission13").Split(new char[]
-		{
-			'|'
-		}), 30f);
+		AnMenuController.ActiveMenuController.GetComponentInChildren<IntroMessage>().DisplayMessage(Localization.GetLocalizedString("msg_mission13").Split('|'), 30f);
 	}
 
 	public override string AircraftModel

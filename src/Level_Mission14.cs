@@ -78,9 +78,6 @@ public class Level_Mission14 : Level_MissionC1
 		AnMenuController.ActiveMenuController.LoadMenu("intro");
 		InputManager.ActiveInputManager.LoadClientMenu("intro");
 		AnMenuController.ActiveMenuController.GetComponentInChildren<IntroMessage>().enabled = true;
-		AnMenuController.ActiveMenuController.GetComponentInChildren<IntroMessage>().DisplayMessage(Localization.GetLocalizedString("msg_mission14").Split(new char[]
-		{
-			'|'
-		}), 30f);
+		AnMenuController.ActiveMenuController.GetComponentInChildren<IntroMessage>().DisplayMessage(Localization.GetLocalizedString("msg_mission14").Split('|'), 30f);
 	}
 }

@@ -51,10 +51,7 @@ public class Level_Mission15 : Level_MissionC1
 		AnMenuController.ActiveMenuController.LoadMenu("intro");
 		InputManager.ActiveInputManager.LoadClientMenu("intro");
 		AnMenuController.ActiveMenuController.GetComponentInChildren<IntroMessage>().enabled = true;
-		AnMenuController.ActiveMenuController.GetComponentInChildren<IntroMessage>().DisplayMessage(Localization.GetLocalizedString("msg_mission15").Split(new char[]
-		{
-			'|'
-		}), 30f);
+		AnMenuController.ActiveMenuController.GetComponentInChildren<IntroMessage>().DisplayMessage(Localization.GetLocalizedString("msg_mission15").Split('|'), 30f);
 	}
 
 	public override void Win()
