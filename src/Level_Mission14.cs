@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class Level_Mission14 : Level_MissionC1
 {
-	public Level_Mission14()
-	{
-	}
-
 	protected override void Awake()
 	{
 		this.LevelCompleteText = Localization.GetLocalizedString("msg_missioncomplete");

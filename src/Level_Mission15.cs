@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class Level_Mission15 : Level_MissionC1
 {
-	public Level_Mission15()
-	{
-	}
-
 	protected override void Awake()
 	{
 		this.LevelCompleteText = Localization.GetLocalizedString("msg_campaign1complete");
