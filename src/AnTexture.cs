@@ -12,7 +12,7 @@ public class AnTexture : AnElement
 			scale = ScaleTabletFactor;
 		else
 			scale = ScaleFactor;
-		if (ScaleType == global::eAnControlScaleType.SCALEBYWIDTH)
+		if (ScaleType == eAnControlScaleType.SCALEBYWIDTH)
 			if (Absolute)
 				transform.localScale = new Vector3(1.0f / transform.parent.lossyScale.x * scale, 1.0f/transform.parent.lossyScale.y * scale * Screen.width / Screen.height * GetComponent<GUITexture>().texture.height / GetComponent<GUITexture>().texture.width, 1.0f);
 			else
