@@ -106,7 +106,7 @@ public class MenuMessage : MonoBehaviour
             parseText += text;
             GetComponent<GUIText>().text = parseText;
             Rect rect = GetComponent<GUIText>().GetScreenRect();
-            if (parseText.Length > text.Length && rect.width / (float)Screen.width > 0.85f)
+            if (parseText.Length > text.Length && rect.width / Screen.width > 0.85f)
             {
                 parseText = parseText.Substring(0, parseText.Length - (text.Length + 1));
                 parseText += "\n";

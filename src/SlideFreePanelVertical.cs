@@ -34,7 +34,7 @@ public class SlideFreePanelVertical : SlidePanelBase
 	                    if (!dragging)
 	                    {	
 	                        fingerId = touch.fingerId;
-	                        firstY = Input.mousePosition.y / (float)Screen.height;
+	                        firstY = Input.mousePosition.y / Screen.height;
 	                        dragging = true;
 	                    }
 	                    break;
@@ -42,7 +42,7 @@ public class SlideFreePanelVertical : SlidePanelBase
 	                case TouchPhase.Moved:
 	                    if (dragging && touch.fingerId == fingerId)
 	                    {
-	                        deltaY = Input.mousePosition.y / (float)Screen.height - firstY;
+	                        deltaY = Input.mousePosition.y / Screen.height - firstY;
 	                    }
 	                    break;
 
@@ -64,7 +64,7 @@ public class SlideFreePanelVertical : SlidePanelBase
 			{
 				if (Input.GetMouseButtonDown(0))
 				{
-					firstY = Input.mousePosition.y / (float)Screen.height;
+					firstY = Input.mousePosition.y / Screen.height;
 					dragging = true;
 				}
 			
@@ -78,7 +78,7 @@ public class SlideFreePanelVertical : SlidePanelBase
 					return;
 				}
 				else
-					deltaY = Input.mousePosition.y / (float)Screen.height - firstY;
+					deltaY = Input.mousePosition.y / Screen.height - firstY;
 		}
 		
 		
