@@ -6,11 +6,11 @@ public class GUIHealth : MonoBehaviour {
 
 
     public void UpdateHealth() {
-        float num = ((float)Level.ActiveLevel.ActiveAircraft.Health / (float)Level.ActiveLevel.ActiveAircraft.InitialHealth);
-        if (num >= 0.6f) {
+        float healthFraction = ((float)Level.ActiveLevel.ActiveAircraft.Health / (float)Level.ActiveLevel.ActiveAircraft.InitialHealth);
+        if (healthFraction >= 0.6f) {
             GetComponent<GUITexture>().enabled = false;
         }
-        else if (num >= 0.2f && num < 0.6f) {
+        else if (healthFraction >= 0.2f && healthFraction < 0.6f) {
             GetComponent<GUITexture>().texture = Broken1;
             GetComponent<GUITexture>().enabled = true;
         }
