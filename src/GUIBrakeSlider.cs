@@ -18,7 +18,7 @@ public class GUIBrakeSlider : MonoBehaviour
     Rect buttonRect;
     bool dragging;
     int fingerId = -1;
-    float currentA1 = 0.1f;
+    float currentAlpha = 0.1f;
     float scale = 1f;
 
     public void SetPosition()
@@ -67,7 +67,7 @@ public class GUIBrakeSlider : MonoBehaviour
         else
         {
             Color childrenAlpha = GetComponent<GUITexture>().color;
-            childrenAlpha.a = currentA1;
+            childrenAlpha.a = currentAlpha;
             GetComponent<GUITexture>().color = childrenAlpha;
         }
     }
@@ -101,11 +101,11 @@ public class GUIBrakeSlider : MonoBehaviour
             childrenAlpha.a = 1.0f;
             GetComponent<GUITexture>().color = childrenAlpha;
         }
-        else if (currentA1 != Guide.GetComponent<GUITextureGear>().CurrentAlpha)
+        else if (currentAlpha != Guide.GetComponent<GUITextureGear>().CurrentAlpha)
         {
-            currentA1 = Guide.GetComponent<GUITextureGear>().CurrentAlpha;
+            currentAlpha = Guide.GetComponent<GUITextureGear>().CurrentAlpha;
             Color childrenAlpha = GetComponent<GUITexture>().color;
-            childrenAlpha.a = currentA1;
+            childrenAlpha.a = currentAlpha;
             GetComponent<GUITexture>().color = childrenAlpha;
         }
 
