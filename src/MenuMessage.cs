@@ -94,11 +94,11 @@ public class MenuMessage : MonoBehaviour
 		}
 		
 		string parseText = string.Empty;
-        string[] aux = Message.Split(' ');
+        string[] words = Message.Split(' ');
 
-        for (int i = 0; i < aux.Length; ++i)
+        for (int i = 0; i < words.Length; ++i)
         {
-            string text = aux[i].Trim();
+            string text = words[i].Trim();
             if (string.IsNullOrEmpty(text))
                 continue;
             if (i != 0)
